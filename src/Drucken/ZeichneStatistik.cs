@@ -1,0 +1,232 @@
+using Wellavik.Data.Entity;
+using Wellavik.Data.Repository;
+using Wellavik.Drucken;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+namespace Wellavik.Drucken
+{
+    /// <summary>
+    /// Prints a one-page statistics sheet for the active event; creating an instance builds the
+    /// page layout and sends it to the printer straight away.
+    /// </summary>
+    public class ZeichneStatistik
+    {
+        private readonly Anlass _anlass;
+        private readonly int _pageWidth;
+        private readonly int _pageHeight;
+        private readonly double _pageWidthFaktor;
+        private readonly double _pageHeightFaktor;
+        private readonly Drucken.PapierFormate _paperFormat;
+        private readonly PrintDocument MyPrintStandblatt = new PrintDocument();
+        /// <summary>
+        /// Vertical steps added to currentY: _l6 per table row, _l10 after a heading or the
+        /// entrant-count row, _l4 as a gap after a block, _l3 below the footer line.
+        /// </summary>
+        private readonly int _l3 = 3;
+        private readonly int _l4 = 3;
+        private readonly int _l6 = 5;
+        private readonly int _l10 = 6;
+
+        public ZeichneStatistik(Drucken.PapierFormate paperFormat)
+        {
+            try
+            {
+                // With no active event, a warning is shown and the constructor returns before any
+                // page setup, so nothing is printed.
+                _anlass = AnlassRepository.GetAktive();
+                if (_anlass == null)
+                {
+                    MessageBox.Show("Kein aktiver Anlass.", "Warnung", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                // Picks the printer paper whose name equals the format's enum name, ignoring case;
+                // with no match the printer's default paper size stays in use.
+                for (int i = 0; i <= MyPrintStandblatt.PrinterSettings.PaperSizes.Count - 1; i++)
+                {
+                    if (MyPrintStandblatt.PrinterSettings.PaperSizes[i].PaperName.ToLowerInvariant() == paperFormat.ToString().ToLowerInvariant())
+                    {
+                        MyPrintStandblatt.DefaultPageSettings.PaperSize = MyPrintStandblatt.PrinterSettings.PaperSizes[i];
+                        break;
+                    }
+                }
+                _paperFormat = paperFormat;
+                this._pageWidth  = this.MyPrintStandblatt.DefaultPageSettings.PaperSize.Width;
+                this._pageHeight = this.MyPrintStandblatt.DefaultPageSettings.PaperSize.Height;
+                // Scale factors from the layout units returned by ConvertX/ConvertY to the printer
+                // paper size, so every position below is given in layout units.
+                this._pageWidthFaktor = _pageWidth / Drucken.ConvertX(_paperFormat);
+                this._pageHeightFaktor = _pageHeight / Drucken.ConvertY(_paperFormat);
+                // The handler must be attached before Print(), which raises PrintPage to draw the
+                // page.
+                MyPrintStandblatt.PrintPage += MyPrintStandblatt_PrintPage;
+                CreateDocumentName(_anlass.AnlassBezeichnung);
+                MyPrintStandblatt.Print();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private void CreateDocumentName(string anlassName)
+        {
+            MyPrintStandblatt.DocumentName = $"{"Statistik"}_{anlassName}_{DateTime.Now.ToLongDateString()}";
+        }
+
+        private void MyPrintStandblatt_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            // HasMorePages is never set, so all rounds are drawn on this single page.
+            int currentY = 11;
+
+            // Anlassname
+            Drucken.ZeichneText(e, _anlass.AnlassBezeichnung, 10, Color.Black, FontStyle.Bold,
+                Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 10, currentY, this._pageWidth,
+                this._pageWidthFaktor, this._pageHeightFaktor);
+            currentY = currentY + 10;
+            // Standardblatt
+            Drucken.ZeichneText(e, "Statistische Angaben", 8, Color.Black, FontStyle.Bold, Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY, this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+            currentY = currentY + this._l6;
+
+            // Linie
+            Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
+            currentY = currentY + this._l6;
+            
+            // Anzahl Anlass Teilnehmer
+            Drucken.ZeichneText(e, "Anzahl Anlass (Teilnehmer | Gruppen): ", 8, Color.Black, FontStyle.Regular,
+                Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY, this._pageWidth,
+            this._pageWidthFaktor, this._pageHeightFaktor);
+            // Wert
+            Drucken.ZeichneText(e, StatistikRepository.AnzahlAnlassTeilnehmer(_anlass.AnlassId).ToString() + " | " + StatistikRepository.AnzahlAnlassGruppen(_anlass.AnlassId).ToString(), 8, Color.Black, FontStyle.Regular,
+                Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY, this._pageWidth,
+                this._pageWidthFaktor, this._pageHeightFaktor);
+            currentY = currentY + this._l10;
+
+            // Stich
+
+            IEnumerable<Stich> stiche = AnlassStichRepository.GetAllSticheBy(_anlass.AnlassId);
+            // One block per round of the event: category counts, weapon-type rows, then award
+            // rows.
+            foreach (Stich stich in stiche)
+            {
+                // Linie
+                Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
+                currentY = currentY + this._l6;
+
+                // Stich
+                Drucken.ZeichneText(e, stich.StichName, 10, Color.Black, FontStyle.Bold,
+                    Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                    this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                currentY = currentY + this._l10;
+
+                // Anzahl Teilnehmer
+
+                Drucken.ZeichneText(e, "Anzahl Schützen (Alle | Nur dieser | Anz. Gruppen | Nur dieser", 8, Color.Black, FontStyle.Regular,
+                    Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                    this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                // Kept in a local because the award rate below divides by this count.
+                int anzahlTeilnehmerAlleStiche = StatistikRepository.AnzahlAnlassStichTeilnehmer(_anlass.AnlassId, stich.StichId);
+                int anzahlTeilnehmerNurSemStich = StatistikRepository.AnzahlAnlassStichTeilnehmerNurDieserStich(_anlass.AnlassId, stich.StichId);
+                int anzahlFahnenAlleStiche = StatistikRepository.AnzahlAnlassStichGruppen(_anlass.AnlassId, stich.StichId);
+                int anzahlFahnenNurEinStich = StatistikRepository.AnzahlGruppenNurInDemStich(_anlass.AnlassId, stich.StichId);
+                // Wert
+                Drucken.ZeichneText(e, anzahlTeilnehmerAlleStiche.ToString() + " | " + anzahlTeilnehmerNurSemStich.ToString() + " | " + anzahlFahnenAlleStiche.ToString() + " | " + anzahlFahnenNurEinStich.ToString(), 8, Color.Black, FontStyle.Regular,
+                    Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
+                    this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                currentY = currentY + this._l6;
+
+
+                // Kategorie
+                IEnumerable<Kategorie> kategorien = KategorieRepository.GetByStich(stich.StichId);
+                foreach (Kategorie kategorie in kategorien)
+                {
+                    // Name
+                    Drucken.ZeichneText(e, kategorie.KategorieName, 8, Color.Black, FontStyle.Regular,
+                    Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                    this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    // Wert
+                    Drucken.ZeichneText(e, StatistikRepository.AnzahlAnlassStichKategorie(_anlass.AnlassId, stich.StichId, kategorie.KategorieId).ToString(), 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    currentY = currentY + this._l6;
+                }
+                currentY = currentY + this._l4;
+
+
+                // Waffentyp
+                IEnumerable<WaffenTyp> waffenTypen = WaffenTypRepository.GetByStichId(stich.StichId);
+                // Shots per entrant for this round; the shot total is entrants × shots, e.g. 12
+                // entrants × 10 shots = 120.
+                int anzahlSchussProTeilnehmer = StatistikRepository.AnzahlStichSchuss(stich.StichId);
+                foreach (WaffenTyp waffenTyp in waffenTypen)
+                {
+                    // Name
+                    Drucken.ZeichneText(e, "Teilnehmer mit (" + waffenTyp.WaffenTypNameKurz + " | Anzahl Schuss)", 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    // Wert
+                    int anzahlTeilnehmer = StatistikRepository.AnzahlAnlassStichWaffenTypeTeilnehmer(_anlass.AnlassId, stich.StichId, waffenTyp.WaffenTypId);
+                    Drucken.ZeichneText(e, anzahlTeilnehmer.ToString() + " | " + (anzahlTeilnehmer * anzahlSchussProTeilnehmer).ToString(), 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    currentY = currentY + this._l6;
+                }
+                currentY = currentY + this._l4;
+
+
+                // Auszeichnung
+                IEnumerable<Auszeichnung> auszeichnungen = AuszeichnungRepository.GetByStichId(stich.StichId);
+                foreach (Auszeichnung auszeichnung in auszeichnungen)
+                {
+                    // Name
+                    Drucken.ZeichneText(e, "Auszeichnung " + auszeichnung.AuszeichnungName, 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    // Wert
+                    int anzahlMalAuszeichnung = StatistikRepository.AnzahlAuszeichnungen(_anlass.AnlassId, stich.StichId, -1, auszeichnung.AuszeichnungId);
+                    Drucken.ZeichneText(e, anzahlMalAuszeichnung.ToString(), 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    currentY = currentY + this._l6;
+
+                    // Name
+                    Drucken.ZeichneText(e, "Auszeichnungsquote in %" + auszeichnung.AuszeichnungName, 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    // Wert
+                    Drucken.ZeichneText(e, $"{(anzahlMalAuszeichnung/(anzahlTeilnehmerAlleStiche/100D)):N2}%", 8, Color.Black, FontStyle.Regular,
+                        Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
+                        this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                    currentY = currentY + this._l6;
+
+
+                    IEnumerable<WaffenTyp> waffenTypenWettkaempfer = WaffenTypRepository.GetByStichId(stich.StichId);
+                    // One award count per weapon type of the round, for the current award.
+                    foreach (WaffenTyp waffenTypWettkaempfer in waffenTypen)
+                    {
+                        // Name
+                        Drucken.ZeichneText(e, "Auszeichnung mit " + waffenTypWettkaempfer.WaffenTypNameKurz, 8, Color.Black, FontStyle.Regular,
+                            Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
+                            this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                        // Wert
+                        Drucken.ZeichneText(e, StatistikRepository.AnzahlAuszeichnungen(_anlass.AnlassId, stich.StichId, waffenTypWettkaempfer.WaffenTypId, auszeichnung.AuszeichnungId).ToString(), 8, Color.Black, FontStyle.Regular,
+                            Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
+                            this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+                        currentY = currentY + this._l6;
+                    }
+                }
+            }
+
+            // Fusszeile
+            currentY = (int)Drucken.ConvertY(_paperFormat) - 20;
+            Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
+            currentY = currentY + this._l3;
+            // Print date and time, in the current culture's short formats.
+            Drucken.ZeichneText(e, DateTime.Now.ToShortDateString() + " / " + DateTime.Now.ToShortTimeString(), 6, Color.Black, FontStyle.Regular, Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 10, currentY, this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+        }
+
+    }
+}
