@@ -338,12 +338,10 @@ namespace Wellavik.Drucken
 
                     for (int i = maxSchuss; i > 0; i--)
                     {
-                        // A member without shot detail adds nothing but also resets every
-                        // shot-value count of the team to 0, including counts already summed from
-                        // earlier members.
+                        // A member without shot detail adds nothing.
                         if (schützenResultat.tiefschuss == null)
                         {
-                            row[i.ToString()] = 0;
+                            break;
                         }
                         else
                         {
@@ -486,14 +484,13 @@ namespace Wellavik.Drucken
         }
 
         /// <summary>
-        /// Date parts are joined without padding, so different moments can give the same name, e.g.
-        /// 1 Nov 2 o'clock and 11 Nov... both start "2024111..." in some cases.
+        /// Each date part is zero-padded, so different moments give different names.
         /// </summary>
         private static string CreateCSVDateiName(string stichNameKurz, string RanglistenType, DateTime jetzt, string dateiEndung)
         {
             try
             {
-                return stichNameKurz + "_" + RanglistenType + "_" + jetzt.Year.ToString() + jetzt.Month.ToString() + jetzt.Day.ToString() + jetzt.Hour.ToString() + jetzt.Minute.ToString() + jetzt.Second.ToString() + jetzt.Millisecond.ToString() + dateiEndung;
+                return stichNameKurz + "_" + RanglistenType + "_" + jetzt.Year.ToString("0000") + jetzt.Month.ToString("00") + jetzt.Day.ToString("00") + jetzt.Hour.ToString("00") + jetzt.Minute.ToString("00") + jetzt.Second.ToString("00") + jetzt.Millisecond.ToString("000") + dateiEndung;
             }
             catch { throw; }
         }

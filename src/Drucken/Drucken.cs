@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -155,6 +156,14 @@ namespace Wellavik.Drucken
                 default:
                     newPosY = (int)(y * pageHeightFaktor);
                     break;
+            }
+
+            // Mono's libgdiplus places printed text in points (1/72 in) whatever the PageUnit,
+            // while lines and boxes keep the 1/100 in of the page, so the text is scaled back.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                newPosX = (int)(newPosX * 0.72);
+                newPosY = (int)(newPosY * 0.72);
             }
 
             e.Graphics.DrawString(textVaue, fnt, new SolidBrush(stiftFarbe), new Point(newPosX, newPosY));

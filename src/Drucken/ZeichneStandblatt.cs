@@ -2,6 +2,7 @@ using Wellavik.Data.Entity;
 using Wellavik.Data.Entity.GridView;
 using Wellavik.Data.Repository;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -278,16 +279,16 @@ namespace Wellavik.Drucken
 						Drucken.ZeichneRechteck(e, 0.3f, Color.Black, (int)Drucken.ConvertX(_paperFormat) - 17, y, 7f, 7f, _pageWidthFaktor, _pageHeightFaktor);
 						// Auszeichnung
 						var auszeichnungen = AuszeichnunglimiteViewRepository.GetBy(stich.StichId, resultat.WaffenTypId, _schütze.Jahrgang);
-						// Every limit the total reaches draws its short name in the same spot, so
-						// if more than one is reached they print over each other. The ordering of
-						// GetBy decides which one ends up on top.
-						foreach (AuszeichnunglimiteView ausz in auszeichnungen)
+						// Only the first limit the total reaches, in GetBy's order, is drawn: the
+						// award MyStichResultat gives the result. GetBy is null without limits.
+						foreach (AuszeichnunglimiteView ausz in auszeichnungen ?? new List<AuszeichnunglimiteView>())
 						{
 							// ringtotal only grows from series whose wertung is off, so series
 							// with wertung on add nothing to the total that is compared here.
 							if (ringtotal >= ausz.Resultat)
 							{
 								Drucken.ZeichneText(e, ausz.AuszeichnungNameKurz, 8f, Color.Black, FontStyle.Regular, AusrichtungenX.Links, AusrichtungenY.Oben, (int)Drucken.ConvertX(_paperFormat) - 16, y + 2, _pageWidth, _pageWidthFaktor, _pageHeightFaktor);
+								break;
 							}
 						}
 						// Total

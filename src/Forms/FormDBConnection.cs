@@ -1,4 +1,5 @@
 using Wellavik.Data;
+using Wellavik.Kontrol;
 using System;
 using System.IO;
 using System.Reflection;

@@ -228,9 +228,8 @@ namespace Wellavik.Kontrol {
                 }
 
                 LblStichInfo.Text = "Total: " + _summeTotalValues.ToString();
-                // Text.Length grows on each pass, so the bound shrinks. "Total: 45" (9 chars) gets
-                // 6 spaces and ends at 15 characters.
-                for (int i = 0; i <= 20 - LblStichInfo.Text.Length; i++) {
+                // Pads to the fixed width of 21: "Total: 45" (9 chars) gets 12 spaces.
+                for (int i = LblStichInfo.Text.Length; i <= 20; i++) {
                     LblStichInfo.Text += " ";
                 }
                 LblStichInfo.Text += " Auszeichnung: ";

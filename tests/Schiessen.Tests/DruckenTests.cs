@@ -1,0 +1,38 @@
+using System.Linq;
+using Wellavik.Data.Repository;
+using Xunit;
+
+namespace Schiessen.Tests
+{
+    public class DruckenTests : TestBasis
+    {
+        // Hans: Probe 9 9, Einzelfeuer 10 10 10 9 9, Serienfeuer 9 9 9 8 8 = 91 → Kranz (85) and AK (75).
+        private const string HansSektion = "Total:91:1:2|SerieId:1:0;1:9;2:9;3:0;4:0;5:0;6:0;7:0;8:0;9:0;10:0|SerieId:2:1;1:10;2:10;3:10;4:9;5:9;6:0;7:0;8:0;9:0;10:0|SerieId:3:1;1:9;2:9;3:9;4:8;5:8;6:0;7:0;8:0;9:0;10:0";
+
+        [Fact]
+        public void Standblatt_ZeigtAnlassSchützeSerienTotalUndNurDieErreichteAuszeichnung()
+        {
+            ResultatRepository.Save(1, 1, 1, 1, HansSektion);
+            string text = Pdf(1, () => Wellavik.Drucken.Drucken.SchützeDrucken(1)).Single();
+            Assert.Contains("Feldschiessen", text);
+            Assert.Contains("Muster Hans", text);
+            Assert.Contains("SV Musterdorf", text);
+            Assert.Contains("Elite (E)", text);
+            Assert.Contains("Einzelfeuer", text);
+            Assert.Contains("91", text);
+            Assert.Contains("KR", text);
+            // Only the first limit reached in GetBy's order is drawn, not AK below it.
+            Assert.DoesNotContain("AK", text);
+        }
+
+        [Fact]
+        public void GruppeUndVereinDrucken_NachBestätigungEinStandblattJeMitglied()
+        {
+            Sql("INSERT INTO GruppeSchütze VALUES (1, 1, 1, 1, 1, 1), (2, 1, 1, 1, 2, 0), (3, 1, 1, 1, 1, 0)");
+            AntworteJa();
+            Assert.Equal(2, Pdf(2, () => Wellavik.Drucken.Drucken.GruppeDrucken(1)).Count);
+            AntworteJa();
+            Assert.Equal(2, Pdf(2, () => Wellavik.Drucken.Drucken.VereinDrucken(1)).Count);
+        }
+    }
+}
