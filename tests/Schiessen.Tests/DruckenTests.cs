@@ -26,6 +26,18 @@ namespace Schiessen.Tests
         }
 
         [Fact]
+        public void Statistik_DasPdfEnthältDieZahlen()
+        {
+            RegelnTests.Resultate();
+            string text = Pdf(1, () => Wellavik.Drucken.Drucken.StatistikDrucken()).Single();
+            Assert.Matches(@"Anzahl Anlass \(Teilnehmer\s?\|\s?Gruppen\):\s+2\s?\|\s?2", text);
+            Assert.Matches(@"Sektionsstich\s+Anzahl Schützen \(Alle\s?\|\s?Nur dieser\s?\|\s?Anz. Gruppen\s?\|\s?Nur dieser\s+2\s?\|\s?1\s?\|\s?2\s?\|\s?1", text);
+            Assert.Matches(@"Jugend\s+1\s+Elite\s+1", text);
+            Assert.Matches(@"Teilnehmer mit \(Kar\s?\|\s?Anzahl Schuss\)\s+1\s?\|\s?10", text);
+            Assert.Matches(@"Auszeichnung Kranz\s+1\s+Auszeichnungsquote in %Kranz\s+50[.,]00%", text);
+        }
+
+        [Fact]
         public void GruppeUndVereinDrucken_NachBestätigungEinStandblattJeMitglied()
         {
             Sql("INSERT INTO GruppeSchütze VALUES (1, 1, 1, 1, 1, 1), (2, 1, 1, 1, 2, 0), (3, 1, 1, 1, 1, 0)");
