@@ -176,5 +176,29 @@ namespace Schiessen.Tests
             Assert.Equal(new[] { 2 }, Schlüssel(form, "DgvSchützeInGruppe"));
             Assert.Equal(new[] { 3, 1 }, Schlüssel(form, "DgvList"));
         }
+
+        [Fact]
+        public void Liste_BehältDieZeileÜberFilterUndAktualisierenUndEnterBleibtAufDerZeile()
+        {
+            Sql("INSERT INTO Verein (VereinId, VereinName) VALUES (2, 'SV Zwei'), (3, 'Dritt')");
+            var form = Zeige(new FormVerein());
+            Wähle(form, "DgvList", 3);
+            Klick(form, "BtnAktualisieren");
+            Assert.Equal("Dritt", Find<TextBox>(form, "TxtVereinname").Text);
+            Find<TextBox>(form, "TxtFilter").Text = "SV";
+            Warte(800);
+            Assert.Equal("SV Zwei", Find<TextBox>(form, "TxtVereinname").Text);
+            Find<TextBox>(form, "TxtFilter").Text = "nichts";
+            Warte(800);
+            Assert.False(Find<Panel>(form, "PanEdit").Enabled);
+
+            var taste = typeof(DataGridView).GetMethod("ProcessDataGridViewKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (var (liste, zeile) in new[] { (Find<MyDataGridView>(Zeige(new FormVerein()), "DgvList"), 0), (Find<MyDataGridView>(Zeige(new FormSchütze()), "DgvList"), 1) })
+            {
+                liste.CurrentCell = liste.Rows[0].Cells[0];
+                taste.Invoke(liste, new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(zeile, liste.CurrentCell.RowIndex);
+            }
+        }
     }
 }
