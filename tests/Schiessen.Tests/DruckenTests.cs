@@ -18,7 +18,7 @@ namespace Schiessen.Tests
             Assert.Contains("Muster Hans", text);
             Assert.Contains("SV Musterdorf", text);
             Assert.Contains("Elite (E)", text);
-            Assert.Contains("Einzelfeuer", text);
+            Assert.Matches(@"Einzelfeuer\s+10\s+10\s+10\s+9\s+9", text);
             Assert.Contains("91", text);
             Assert.Contains("KR", text);
             // Only the first limit reached in GetBy's order is drawn, not AK below it.
