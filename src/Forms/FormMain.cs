@@ -86,6 +86,14 @@ namespace Wellavik.Forms
             }
         }
 
+        private void ZeigeDialog(Form form)
+        {
+            using (form)
+            {
+                form.ShowDialog(this);
+            }
+        }
+
         private void DgvList_SelectionChanged(object sender, EventArgs e)
         {
             try
@@ -114,10 +122,7 @@ namespace Wellavik.Forms
         {
             try
             {
-                using (var form = new FormSchütze())
-                {
-                    form.ShowDialog(this);
-                }
+                ZeigeDialog(new FormSchütze());
                 LoadData();
             }
             catch (Exception ex)
@@ -130,10 +135,7 @@ namespace Wellavik.Forms
         {
             try
             {
-                using (var form = new FormVerein())
-                {
-                    form.ShowDialog(this);
-                }
+                ZeigeDialog(new FormVerein());
                 LoadData();
             }
             catch (Exception ex)
@@ -146,10 +148,7 @@ namespace Wellavik.Forms
         {
             try
             {
-                using (var form = new FormWaffenTyp())
-                {
-                    form.ShowDialog(this);
-                }
+                ZeigeDialog(new FormWaffenTyp());
             }
             catch (Exception ex)
             {
@@ -166,10 +165,7 @@ namespace Wellavik.Forms
                     MessageBox.Show("Kein aktiver Anlass.", "Warnung", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                using (var form = new FormAnlassStich(_anlass.AnlassId))
-                {
-                    form.ShowDialog(this);
-                }
+                ZeigeDialog(new FormAnlassStich(_anlass.AnlassId));
                 LoadStiche();
             }
             catch (Exception ex)
@@ -212,10 +208,7 @@ namespace Wellavik.Forms
         {
             try
             {
-                using (var form = new FormGruppeSchütze(gruppe.GruppeId, stich.StichId, _anlass.AnlassId, gruppe.VereinId))
-                {
-                    form.ShowDialog(this);
-                }
+                ZeigeDialog(new FormGruppeSchütze(gruppe.GruppeId, stich.StichId, _anlass.AnlassId, gruppe.VereinId));
             }
             catch (Exception ex)
             {
@@ -263,10 +256,7 @@ namespace Wellavik.Forms
         {
             try
             {
-                using (var form = new FormDBConnection())
-                {
-                    form.ShowDialog(this);
-                }
+                ZeigeDialog(new FormDBConnection());
             }
             catch (Exception ex)
             {

@@ -67,7 +67,7 @@ namespace Schiessen.Tests
             Assert.Equal("Musterdorf 1 (Sektionsstich)", gruppe.Text);
             Antworte(f => { Assert.IsType<FormGruppeSchütze>(f); f.Close(); });
             gruppe.DropDownItems[0].PerformClick();
-            Antworte(f => f.DialogResult = DialogResult.Yes);
+            AntworteJa();
             Sql("INSERT INTO GruppeSchütze VALUES (1, 1, 1, 1, 1, 1)");
             Assert.Single(Pdf(1, () => gruppe.DropDownItems[1].PerformClick()));
             Assert.Single(Pdf(1, () => Menü("Statistik").PerformClick()));

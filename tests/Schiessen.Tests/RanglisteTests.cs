@@ -44,16 +44,16 @@ namespace Schiessen.Tests
         public void Einzel_RangInDerSortierungDesStichs()
         {
             var vorher = new HashSet<string>();
+            List<string[]> liste = null;
             foreach (var (sortierArt, namen) in new[] { (0, new[] { "Aebi", "Beispiel", "Muster", "Weber" }), (1, new[] { "Beispiel", "Muster", "Weber", "Aebi" }), (2, new[] { "Muster", "Beispiel", "Weber", "Aebi" }) })
             {
                 Sql("UPDATE Stich SET SortierArtEinzel = @p0 WHERE StichId = 1", sortierArt);
                 new CreateCSVRangliste();
-                var liste = NeueListe("Einzel", vorher);
+                liste = NeueListe("Einzel", vorher);
                 Assert.Equal(namen, Spalte(liste, "Name"));
                 Assert.Equal(new[] { "1", "2", "3", "4" }, Spalte(liste, "Rang"));
             }
-            var letzte = Directory.GetFiles(Ordner, "Sektion_Einzel_*.csv").OrderBy(f => f).Last();
-            Assert.Equal("Kranz", Spalte(File.ReadAllLines(letzte).Select(l => l.Split(';').Select(z => z.Trim('"')).ToArray()).ToList(), "Auszeichnung")[0]);
+            Assert.Equal("Kranz", Spalte(liste, "Auszeichnung")[0]);
         }
 
         [Fact]

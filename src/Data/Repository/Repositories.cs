@@ -23,7 +23,7 @@ namespace Wellavik.Data.Repository
         /// </summary>
         public static List<VereinSchützeView> GetAllByVereinId(string filter, int vereinId, int stichId, int anlassId)
         {
-            return Query<VereinSchützeView>("SELECT s.SchützeId, s.Name, s.Vorname, v.VereinName FROM Schütze s JOIN Verein v ON v.VereinId = s.VereinId WHERE s.VereinId = @p1 AND (s.Name LIKE @p0 OR s.Vorname LIKE @p0) AND s.SchützeId NOT IN (SELECT SchützeId FROM GruppeSchütze WHERE StichId = @p2 AND AnlassId = @p3) ORDER BY s.Name, s.Vorname", "%" + filter + "%", vereinId, stichId, anlassId);
+            return Query<VereinSchützeView>(VereinSchützeRepository.Spalten + "FROM Schütze s JOIN Verein v ON v.VereinId = s.VereinId WHERE s.VereinId = @p1 AND (s.Name LIKE @p0 OR s.Vorname LIKE @p0) AND s.SchützeId NOT IN (SELECT SchützeId FROM GruppeSchütze WHERE StichId = @p2 AND AnlassId = @p3) ORDER BY s.Name, s.Vorname", "%" + filter + "%", vereinId, stichId, anlassId);
         }
 
         /// <summary>
@@ -39,7 +39,12 @@ namespace Wellavik.Data.Repository
 
     public static class VereinSchützeRepository
     {
-        public static List<VereinSchützeView> GetAll(string filter) => Query<VereinSchützeView>("SELECT s.SchützeId, s.Name, s.Vorname, v.VereinName FROM Schütze s LEFT JOIN Verein v ON v.VereinId = s.VereinId WHERE s.Name LIKE @p0 OR s.Vorname LIKE @p0 OR v.VereinName LIKE @p0 ORDER BY s.Name, s.Vorname", "%" + filter + "%");
+        /// <summary>
+        /// Die Spalten der Zeile VereinSchützeView aus Schütze s und Verein v.
+        /// </summary>
+        internal const string Spalten = "SELECT s.SchützeId, s.Name, s.Vorname, v.VereinName ";
+
+        public static List<VereinSchützeView> GetAll(string filter) => Query<VereinSchützeView>(VereinSchützeRepository.Spalten + "FROM Schütze s LEFT JOIN Verein v ON v.VereinId = s.VereinId WHERE s.Name LIKE @p0 OR s.Vorname LIKE @p0 OR v.VereinName LIKE @p0 ORDER BY s.Name, s.Vorname", "%" + filter + "%");
     }
 
     public static class VereinRepository
@@ -113,7 +118,7 @@ namespace Wellavik.Data.Repository
         /// <summary>
         /// Die Mitglieder der Gruppe im Stich des Anlasses.
         /// </summary>
-        public static List<VereinSchützeView> GetAll(int gruppeId, int anlassId, int stichId) => Query<VereinSchützeView>("SELECT s.SchützeId, s.Name, s.Vorname, v.VereinName FROM GruppeSchütze g JOIN Schütze s ON s.SchützeId = g.SchützeId LEFT JOIN Verein v ON v.VereinId = s.VereinId WHERE g.GruppeId = @p0 AND g.AnlassId = @p1 AND g.StichId = @p2 ORDER BY g.GruppeSchützeId", gruppeId, anlassId, stichId);
+        public static List<VereinSchützeView> GetAll(int gruppeId, int anlassId, int stichId) => Query<VereinSchützeView>(VereinSchützeRepository.Spalten + "FROM GruppeSchütze g JOIN Schütze s ON s.SchützeId = g.SchützeId LEFT JOIN Verein v ON v.VereinId = s.VereinId WHERE g.GruppeId = @p0 AND g.AnlassId = @p1 AND g.StichId = @p2 ORDER BY g.GruppeSchützeId", gruppeId, anlassId, stichId);
 
         public static GruppeSchütze GetGruppeSchützeBy(int anlassId, int stichId, int schützeId) => First<GruppeSchütze>("SELECT * FROM GruppeSchütze WHERE AnlassId = @p0 AND StichId = @p1 AND SchützeId = @p2", anlassId, stichId, schützeId);
 
