@@ -70,7 +70,8 @@ namespace Wellavik.Dialog
             try
             {
                 Wellavik.Kontrol.Settings.ControlSettingLoad(sender, e);
-                // Columns are set up from a fresh query; the grids are bound later by LoadData.
+                // Columns are set up from a fresh query, which InitColumns also binds; LoadData
+                // binds again on filter and refresh.
                 this.DgvList.InitColumns(AnlassStichRepository.GetAllSticheNotUsed(this._anlassId, this.TxtFilter.Text));
                 this.DgvAnlassStich.InitColumns(AnlassStichRepository.GetAllSticheBy(this._anlassId));
             }
@@ -161,8 +162,8 @@ namespace Wellavik.Dialog
             try
             {
                 // Rows.Count holds data rows only (user-added rows are disabled), so adding
-                // proceeds only while the event has zero or one assigned round.
-                if(this.DgvAnlassStich.Rows.Count > 1)
+                // stops when no round is left to assign.
+                if(this.DgvList.Rows.Count == 0)
                 {
                     return;
                 }

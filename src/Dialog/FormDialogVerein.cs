@@ -12,6 +12,7 @@ namespace Wellavik.Dialog
     public partial class FormDialogVerein : Form
     {
         private int _vereinId;
+        private bool _zugewiesen;
 
         /// <summary>
         /// Konstruktor mit der VereinId als Übergabeparameter.
@@ -21,8 +22,9 @@ namespace Wellavik.Dialog
         {
             InitializeComponent();
             this._vereinId = vereinId;
-            // Tag is what the caller reads after the dialog closes; it starts as the passed id, so
-            // assigning without a new selection hands that id back.
+            // Tag is what the caller reads after the dialog closes; it starts as the passed id, and
+            // again after the first bind in Load, so assigning without a new selection hands that
+            // id back.
             this.Tag = this._vereinId;
         }
 
@@ -42,6 +44,8 @@ namespace Wellavik.Dialog
                 // LoadData right after, so InitColumns must run first.
                 DgvList.InitColumns(VereinRepository.GetAll("$####Hallo####$"));
                 LoadData();
+                // The bind selects the first row, which is no choice of the user.
+                this.Tag = this._vereinId;
             }
             catch (Exception ex)
             {
@@ -57,7 +61,7 @@ namespace Wellavik.Dialog
         private void BtnSchliesen_Click(object sender, EventArgs e)
         {
             // A null Tag tells the caller nothing was assigned; Zuweisen closes without touching
-            // Tag.
+            // Tag, any other close clears it too.
             this.Tag = null;
             Close();
         }
@@ -176,6 +180,7 @@ namespace Wellavik.Dialog
         /// <param name="e"></param>
         private void BtnZuweisen_Click(object sender, EventArgs e)
         {
+            this._zugewiesen = true;
             Close();
         }
 
@@ -183,6 +188,11 @@ namespace Wellavik.Dialog
         {
             try
             {
+                // Closed any other way than by Zuweisen, e.g. the close box: nothing is assigned.
+                if (!this._zugewiesen)
+                {
+                    this.Tag = null;
+                }
                 Kontrol.Settings.ControlSettingSave(sender, e);
             }
             catch (Exception ex)

@@ -199,10 +199,14 @@ namespace Wellavik.Dialog
 
                 using (GruppeSchütze gruppeSchütze = Wellavik.Data.Repository.GruppeSchützeRepository.GetGruppeSchützeBy(_anlassId, _stichId, this.DgvSchützeInGruppe.GetKeyValue()))
                 {
-                    // The leader flag is stored as an int: 1 for leader, 0 otherwise.
-                    gruppeSchütze.IstGruppenChef = changed ? 1 : 0;
-                    gruppeSchütze.State = Wellavik.Data.Entity.Base.DataActions.Update;
-                    Wellavik.Data.Repository.GruppeSchützeRepository.EditGruppenChef(gruppeSchütze);
+                    // Once the last member is removed no row is selected, and nothing is stored.
+                    if (gruppeSchütze != null)
+                    {
+                        // The leader flag is stored as an int: 1 for leader, 0 otherwise.
+                        gruppeSchütze.IstGruppenChef = changed ? 1 : 0;
+                        gruppeSchütze.State = Wellavik.Data.Entity.Base.DataActions.Update;
+                        Wellavik.Data.Repository.GruppeSchützeRepository.EditGruppenChef(gruppeSchütze);
+                    }
                 }
             }
             catch

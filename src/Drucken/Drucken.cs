@@ -120,7 +120,7 @@ namespace Wellavik.Drucken
         {
             int newPosX, newPosY;
 
-            Font fnt = new Font("Arial", fontSize, fontStyle);
+            using Font fnt = new Font("Arial", fontSize, fontStyle);
 
             // Text is measured wrapped to pageWidth, but drawn at a single point without that
             // width, so the measured size can differ from what is drawn for long text.
@@ -166,7 +166,8 @@ namespace Wellavik.Drucken
                 newPosY = (int)(newPosY * 0.72);
             }
 
-            e.Graphics.DrawString(textVaue, fnt, new SolidBrush(stiftFarbe), new Point(newPosX, newPosY));
+            using SolidBrush pinsel = new SolidBrush(stiftFarbe);
+            e.Graphics.DrawString(textVaue, fnt, pinsel, new Point(newPosX, newPosY));
 
         }
 
@@ -174,17 +175,20 @@ namespace Wellavik.Drucken
         {
             // Pen width uses only the width factor, so on pages scaled unevenly lines keep the
             // horizontal thickness.
-            e.Graphics.DrawLine(new Pen(stiftFarbe, (float)(stiftBreite * pageWidthFaktor)), new Point((int)(x1 * pageWidthFaktor), (int)(y1 * pageHeightFaktor)), new Point((int)(x2 * pageWidthFaktor), (int)(y2 * pageHeightFaktor)));
+            using Pen stift = new Pen(stiftFarbe, (float)(stiftBreite * pageWidthFaktor));
+            e.Graphics.DrawLine(stift, new Point((int)(x1 * pageWidthFaktor), (int)(y1 * pageHeightFaktor)), new Point((int)(x2 * pageWidthFaktor), (int)(y2 * pageHeightFaktor)));
         }
 
         internal static void ZeichneRechteck(PrintPageEventArgs e, float stiftBreite, Color stiftFarbe, float x, float y, float width, float height, double pageWidthFaktor, double pageHeightFaktor)
         {
-            e.Graphics.DrawRectangle(new Pen(stiftFarbe, (float)(stiftBreite * pageWidthFaktor)), (float)(x * pageWidthFaktor), (float)(y * pageHeightFaktor), (float)(width * pageWidthFaktor), (float)(height * pageHeightFaktor));
+            using Pen stift = new Pen(stiftFarbe, (float)(stiftBreite * pageWidthFaktor));
+            e.Graphics.DrawRectangle(stift, (float)(x * pageWidthFaktor), (float)(y * pageHeightFaktor), (float)(width * pageWidthFaktor), (float)(height * pageHeightFaktor));
         }
 
         internal static void ZeichneKreis(PrintPageEventArgs e, float stiftBreite, Color stiftFarbe, float x, float y, float width, float height, double pageWidthFaktor, double pageHeightFaktor)
         {
-            e.Graphics.DrawEllipse(new Pen(stiftFarbe, (float)(stiftBreite * pageWidthFaktor)), (float)(x * pageWidthFaktor), (float)(y * pageHeightFaktor), (float)(width * pageWidthFaktor), (float)(height * pageHeightFaktor));
+            using Pen stift = new Pen(stiftFarbe, (float)(stiftBreite * pageWidthFaktor));
+            e.Graphics.DrawEllipse(stift, (float)(x * pageWidthFaktor), (float)(y * pageHeightFaktor), (float)(width * pageWidthFaktor), (float)(height * pageHeightFaktor));
         }
         #endregion
 

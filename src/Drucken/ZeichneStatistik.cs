@@ -10,8 +10,8 @@ using System.Windows.Forms;
 namespace Wellavik.Drucken
 {
     /// <summary>
-    /// Prints a one-page statistics sheet for the active event; creating an instance builds the
-    /// page layout and sends it to the printer straight away.
+    /// Prints the statistics sheet for the active event, on as many pages as its rows need;
+    /// creating an instance builds the page layout and sends it to the printer straight away.
     /// </summary>
     public class ZeichneStatistik
     {
@@ -30,6 +30,11 @@ namespace Wellavik.Drucken
         private readonly int _l4 = 3;
         private readonly int _l6 = 5;
         private readonly int _l10 = 6;
+        /// <summary>
+        /// Layout units of the rows printed on the pages before; each page draws its rows that far
+        /// higher up.
+        /// </summary>
+        private int _seitenStart;
 
         public ZeichneStatistik(Drucken.PapierFormate paperFormat)
         {
@@ -79,8 +84,10 @@ namespace Wellavik.Drucken
 
         private void MyPrintStandblatt_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // HasMorePages is never set, so all rounds are drawn on this single page.
-            int currentY = 11;
+            // The rows are drawn from the top of the first page on; Zeile shows on this page
+            // only those that belong to it.
+            int currentY = 11 - this._seitenStart;
+            this.Zeile(e, currentY);
 
             // Anlassname
             Drucken.ZeichneText(e, _anlass.AnlassBezeichnung, 10, Color.Black, FontStyle.Bold,
@@ -113,10 +120,12 @@ namespace Wellavik.Drucken
             foreach (Stich stich in stiche)
             {
                 // Linie
+                this.Zeile(e, currentY);
                 Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
                 currentY = currentY + this._l6;
 
                 // Stich
+                this.Zeile(e, currentY);
                 Drucken.ZeichneText(e, stich.StichName, 10, Color.Black, FontStyle.Bold,
                     Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                     this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
@@ -124,6 +133,7 @@ namespace Wellavik.Drucken
 
                 // Anzahl Teilnehmer
 
+                this.Zeile(e, currentY);
                 Drucken.ZeichneText(e, "Anzahl Schützen (Alle | Nur dieser | Anz. Gruppen | Nur dieser", 8, Color.Black, FontStyle.Regular,
                     Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                     this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
@@ -144,6 +154,7 @@ namespace Wellavik.Drucken
                 foreach (Kategorie kategorie in kategorien)
                 {
                     // Name
+                    this.Zeile(e, currentY);
                     Drucken.ZeichneText(e, kategorie.KategorieName, 8, Color.Black, FontStyle.Regular,
                     Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                     this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
@@ -164,6 +175,7 @@ namespace Wellavik.Drucken
                 foreach (WaffenTyp waffenTyp in waffenTypen)
                 {
                     // Name
+                    this.Zeile(e, currentY);
                     Drucken.ZeichneText(e, "Teilnehmer mit (" + waffenTyp.WaffenTypNameKurz + " | Anzahl Schuss)", 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
@@ -182,6 +194,7 @@ namespace Wellavik.Drucken
                 foreach (Auszeichnung auszeichnung in auszeichnungen)
                 {
                     // Name
+                    this.Zeile(e, currentY);
                     Drucken.ZeichneText(e, "Auszeichnung " + auszeichnung.AuszeichnungName, 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
@@ -193,11 +206,12 @@ namespace Wellavik.Drucken
                     currentY = currentY + this._l6;
 
                     // Name
+                    this.Zeile(e, currentY);
                     Drucken.ZeichneText(e, "Auszeichnungsquote in %" + auszeichnung.AuszeichnungName, 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
                     // Wert
-                    Drucken.ZeichneText(e, $"{(anzahlMalAuszeichnung/(anzahlTeilnehmerAlleStiche/100D)):N2}%", 8, Color.Black, FontStyle.Regular,
+                    Drucken.ZeichneText(e, $"{(anzahlTeilnehmerAlleStiche == 0 ? 0 : anzahlMalAuszeichnung/(anzahlTeilnehmerAlleStiche/100D)):N2}%", 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
                     currentY = currentY + this._l6;
@@ -208,6 +222,7 @@ namespace Wellavik.Drucken
                     foreach (WaffenTyp waffenTypWettkaempfer in waffenTypen)
                     {
                         // Name
+                        this.Zeile(e, currentY);
                         Drucken.ZeichneText(e, "Auszeichnung mit " + waffenTypWettkaempfer.WaffenTypNameKurz, 8, Color.Black, FontStyle.Regular,
                             Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                             this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
@@ -220,12 +235,35 @@ namespace Wellavik.Drucken
                 }
             }
 
-            // Fusszeile
+            // Fusszeile, on every page
+            e.Graphics.ResetClip();
             currentY = (int)Drucken.ConvertY(_paperFormat) - 20;
             Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
             currentY = currentY + this._l3;
             // Print date and time, in the current culture's short formats.
             Drucken.ZeichneText(e, DateTime.Now.ToShortDateString() + " / " + DateTime.Now.ToShortTimeString(), 6, Color.Black, FontStyle.Regular, Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 10, currentY, this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
+        }
+
+        /// <summary>
+        /// Called before each row. A page shows the rows from y 11 down to the last one that ends
+        /// above the footer; the first row below it starts the next page, at y 11 there. The rows
+        /// of the other pages are clipped away.
+        /// </summary>
+        private void Zeile(PrintPageEventArgs e, int currentY)
+        {
+            if (!e.HasMorePages && currentY > (int)Drucken.ConvertY(_paperFormat) - 20 - this._l6)
+            {
+                this._seitenStart += currentY - 11;
+                e.HasMorePages = true;
+            }
+            if (currentY < 11 || e.HasMorePages)
+            {
+                e.Graphics.SetClip(Rectangle.Empty);
+            }
+            else
+            {
+                e.Graphics.ResetClip();
+            }
         }
 
     }

@@ -20,7 +20,8 @@ public partial class FormDBConnection : Form
     {
         try
         {
-            var fileInfo = new FileInfo(TxtDBFileInfo.Text);
+            // "./" stands for the program folder (see DirectoryPath), not the working directory.
+            var fileInfo = new FileInfo(Path.Combine(DirectoryPath(), TxtDBFileInfo.Text));
             // The path is split into file name and folder with a trailing backslash, so
             // "C:\Data\a.db3" gives "a.db3" and "C:\Data\". The combo box only offers "60", "600",
             // "1200" and "0", so int.Parse always gets a number.

@@ -258,8 +258,8 @@ namespace Wellavik.Kontrol
             if( textBox.Text == int.Parse(textBox.Text).ToString() )
             {
               // With a per-shot maximum of 10 or less, only a "1" can still grow into "10", so any
-              // other digit moves focus on.
-              if( int.Parse(textBox.Text) > 1 && _maxCellValue <= 10 )
+              // other digit typed by the user moves focus on; values set in code do not.
+              if( int.Parse(textBox.Text) > 1 && _maxCellValue <= 10 && textBox.Focused )
                 SendKeys.Send("{TAB}");
             }
             else

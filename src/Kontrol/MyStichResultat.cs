@@ -236,8 +236,8 @@ namespace Wellavik.Kontrol {
                 this.InitAuszeichnung();
                 if (_auszeichnunglimiteView != null) {
                     // The category always comes from the first limit entry, whichever limit
-                    // matches.
-                    _kategoryId = _auszeichnunglimiteView.ElementAtOrDefault(0).KategorieId;
+                    // matches; 0 when the list is empty.
+                    _kategoryId = _auszeichnunglimiteView.ElementAtOrDefault(0)?.KategorieId ?? 0;
                     foreach (AuszeichnunglimiteView auszeichnungLimit in _auszeichnunglimiteView) {
                         // The first entry in the returned order whose limit is at or below the
                         // total wins, so the order of the view decides the award.

@@ -67,9 +67,8 @@ namespace Wellavik.Kontrol {
             ConnectionConfigSingelton.Instance.MitAutoBackup = (int.Parse(mitAutoBackup) == 0) ? false : true;
             ConnectionConfigSingelton.Instance.IstAdmin = (int.Parse(istAdmin) == 0) ? false : true;
             ConnectionConfigSingelton.Instance.DBPfadInfo = new DirectoryInfo(dbPfad);
-            // The name is appended to FullName without a separator. "./" resolves with a trailing
-            // separator, so dbPfad must end with one.
-            ConnectionConfigSingelton.Instance.DBFileInfo = new FileInfo(ConnectionConfigSingelton.Instance.DBPfadInfo.FullName + dbName);
+            // The name is joined to the folder with a separator, whether dbPfad ends with one or not.
+            ConnectionConfigSingelton.Instance.DBFileInfo = new FileInfo(Path.Combine(ConnectionConfigSingelton.Instance.DBPfadInfo.FullName, dbName));
             ConnectionConfigSingelton.Instance.ConnectionString = string.Format(ConnectionConfigSingelton.Instance.ConstConnectionString, ConnectionConfigSingelton.Instance.DBFileInfo.FullName);
             ConnectionConfigSingelton.Instance.CommandTimeOut = int.Parse(commandTimeout);
         }

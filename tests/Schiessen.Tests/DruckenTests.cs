@@ -29,7 +29,13 @@ namespace Schiessen.Tests
         public void Statistik_DasPdfEnthältDieZahlen()
         {
             RegelnTests.Resultate();
+            // Two more Stiche: their rows go on past the first page.
+            Sql("INSERT INTO Stich VALUES (3, 'Dritter', 'Dritt', 2, 0, 0), (4, 'Vierter', 'Viert', 2, 0, 0); INSERT INTO AnlassStich VALUES (3, 1, 3), (4, 1, 4); INSERT INTO StichWaffenTyp VALUES (3, 1), (3, 2), (4, 1), (4, 2)");
+            Sql("INSERT INTO Auszeichnung VALUES (4, 3, 'Becher', 'B'), (5, 3, 'Karte', 'K'), (6, 4, 'Teller', 'T'), (7, 4, 'Medaille', 'M'); INSERT INTO AuszeichnungLimite VALUES (4, 1, 1, 40), (4, 2, 1, 45), (4, 3, 1, 42), (5, 1, 2, 30), (6, 2, 2, 45), (7, 3, 1, 42)");
             string text = Pdf(1, () => Wellavik.Drucken.Drucken.StatistikDrucken()).Single();
+            string[] seiten = text.Split('\f');
+            Assert.Equal(3, seiten.Length);
+            Assert.Contains("Auszeichnung Medaille", seiten[1]);
             Assert.Matches(@"Anzahl Anlass \(Teilnehmer\s?\|\s?Gruppen\):\s+2\s?\|\s?2", text);
             Assert.Matches(@"Sektionsstich\s+Anzahl Schützen \(Alle\s?\|\s?Nur dieser\s?\|\s?Anz. Gruppen\s?\|\s?Nur dieser\s+2\s?\|\s?1\s?\|\s?2\s?\|\s?1", text);
             Assert.Matches(@"Jugend\s+1\s+Elite\s+1", text);

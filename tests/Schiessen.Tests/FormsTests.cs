@@ -28,7 +28,7 @@ namespace Schiessen.Tests
             Assert.Equal(250, Find<Splitter>(form, "splitter1").SplitPosition);
             form.Close();
 
-            Settings.SaveDBConnection("andere.db3", Ordner + "/", 600, false, false);
+            Settings.SaveDBConnection("andere.db3", Ordner, 600, false, false);
             Settings.LoadDBConnection();
             Assert.Equal(Path.Combine(Ordner, "andere.db3"), ConnectionConfigSingelton.Instance.DBFileInfo.FullName);
             Assert.Equal(600, ConnectionConfigSingelton.Instance.CommandTimeOut);
@@ -64,6 +64,14 @@ namespace Schiessen.Tests
 
             Wähle(form, "DgvList", 3);
             Find<TextBox>(form, "TxtOrt").Text = "Neudorf";
+            // Closed without Zuweisen, as by the close box: no club.
+            Antworte(dialog =>
+            {
+                Wähle(dialog, "DgvList", 1);
+                dialog.Close();
+            });
+            Klick(form, "BtnVereinAdd");
+            Assert.DoesNotContain("SV Musterdorf", Find<TextBox>(form, "TxtVereinInfo").Text);
             Antworte(dialog =>
             {
                 Wähle(dialog, "DgvList", 1);
@@ -136,7 +144,7 @@ namespace Schiessen.Tests
         }
 
         [Fact]
-        public void FormAnlassStich_ZweiSticheZuweisenDerDritteAbgelehntEinenEntfernen()
+        public void FormAnlassStich_AlleSticheZuweisenOhneRestNichtsMehrEinenEntfernen()
         {
             Sql("DELETE FROM AnlassStich; INSERT INTO Stich VALUES (3, 'Dritter', 'Dritt', 2, 0, 0)");
             var form = Zeige(new FormAnlassStich(1));
@@ -145,12 +153,13 @@ namespace Schiessen.Tests
                 Wähle(form, "DgvList", stich);
                 Klick(form, "BtnHinzufügen");
             }
-            Assert.Equal(new[] { 1, 2 }, Schlüssel(form, "DgvAnlassStich"));
-            Assert.Equal(new[] { 3 }, Schlüssel(form, "DgvList"));
+            Klick(form, "BtnHinzufügen");
+            Assert.Equal(new[] { 1, 2, 3 }, Schlüssel(form, "DgvAnlassStich"));
+            Assert.Empty(Schlüssel(form, "DgvList"));
             Wähle(form, "DgvAnlassStich", 1);
             Klick(form, "BtnLöschen");
-            Assert.Equal(new[] { 2 }, Schlüssel(form, "DgvAnlassStich"));
-            Assert.Equal(1, Zahl("SELECT COUNT(*) FROM AnlassStich WHERE AnlassId = 1"));
+            Assert.Equal(new[] { 2, 3 }, Schlüssel(form, "DgvAnlassStich"));
+            Assert.Equal(2, Zahl("SELECT COUNT(*) FROM AnlassStich WHERE AnlassId = 1"));
         }
 
         [Fact]
@@ -175,6 +184,14 @@ namespace Schiessen.Tests
             Klick(form, "BtnLöschen");
             Assert.Equal(new[] { 2 }, Schlüssel(form, "DgvSchützeInGruppe"));
             Assert.Equal(new[] { 3, 1 }, Schlüssel(form, "DgvList"));
+
+            // The last member, the leader, goes without an error box.
+            bool meldung = false;
+            var timer = Antworte(f => { meldung = true; f.Close(); });
+            Klick(form, "BtnLöschen");
+            timer.Stop();
+            Assert.False(meldung);
+            Assert.Empty(Schlüssel(form, "DgvSchützeInGruppe"));
         }
 
         [Fact]

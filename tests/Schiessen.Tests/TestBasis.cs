@@ -100,9 +100,9 @@ namespace Schiessen.Tests
 
         /// <summary>
         /// Beantwortet die nächste modale Form (MessageBox oder Dialog) aus einem Timer, wie ein
-        /// Benutzer.
+        /// Benutzer; Stop am Timer, wenn keine kommen soll.
         /// </summary>
-        protected static void Antworte(Action<Form> antwort)
+        protected static System.Windows.Forms.Timer Antworte(Action<Form> antwort)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -116,6 +116,7 @@ namespace Schiessen.Tests
                 antwort(modal);
             };
             timer.Start();
+            return timer;
         }
 
         protected static void AntworteJa() => Antworte(f => f.DialogResult = DialogResult.Yes);
