@@ -102,7 +102,7 @@ public class FormSchütze : Form
             // Backup and restore keep the selected row across the new DataSource. The edit panel
             // is then filled from whatever row ends up selected.
             this.DgvList.BackupCurrentCell();
-            this.DgvList.DataSource = (object)VereinSchützeRepository.GetAll(this.TxtFilter.Text.Trim());
+            this.DgvList.DataSource = VereinSchützeRepository.GetAll(this.TxtFilter.Text.Trim());
             this.DgvList.RestorCurrentCell();
             this.FillEditControl(this.DgvList.GetKeyValue());
         }
@@ -120,11 +120,11 @@ public class FormSchütze : Form
             Settings.ControlSettingLoad(sender, e);
             this.PanEdit.Enabled = false;
             this.CboJahrgang.Items.Clear();
-            this.CboJahrgang.Items.Add((object)"0");
+            this.CboJahrgang.Items.Add("0");
             // The newest year offered is eight years before the current one, and the list runs
             // down to 1918. That gives (current year - 8) - 1918 + 1 year entries after "0".
             for (int index = DateTime.Now.Year - 8; index >= 1918; --index)
-                this.CboJahrgang.Items.Add((object)index.ToString());
+                this.CboJahrgang.Items.Add(index.ToString());
             this.CboJahrgang.SelectedIndex = 0;
             this.CboAnrede.SelectedIndex = 0;
             // Columns are set up once from an initial query. The edit panel stays disabled until a
@@ -133,7 +133,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -150,7 +150,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -162,7 +162,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -194,7 +194,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -236,7 +236,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -254,7 +254,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -270,7 +270,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -279,7 +279,7 @@ public class FormSchütze : Form
         try
         {
             int keyValue = this.DgvList.GetKeyValue();
-            Console.WriteLine("neue selektion {0}", (object)keyValue.ToString());
+            Console.WriteLine("neue selektion {0}", keyValue.ToString());
             // This must be cleared before FillEditControl, because that method reads from the
             // repository only for existing records.
             this._isNew = false;
@@ -299,7 +299,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -337,8 +337,8 @@ public class FormSchütze : Form
                 {
                     this.BtnVereinAdd.Enabled = false;
                     this.BtnVereinRemove.Enabled = false;
-                    this.CboJahrgang.SelectedItem = (object)schütze.Jahrgang.ToString();
-                    this.CboAnrede.SelectedItem = (object)schütze.Anrede;
+                    this.CboJahrgang.SelectedItem = schütze.Jahrgang.ToString();
+                    this.CboAnrede.SelectedItem = schütze.Anrede;
                     this.TxtLizenz.Text = schütze.Lizenz;
                     this.TxtVorname.Text = schütze.Vorname;
                     this.TxtName.Text = schütze.Name;
@@ -390,7 +390,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -400,7 +400,7 @@ public class FormSchütze : Form
         {
             using (FormDialogVerein formDialogVerein = new FormDialogVerein(this._vereinId))
             {
-                int num = (int)formDialogVerein.ShowDialog();
+                formDialogVerein.ShowDialog();
                 // The dialog returns the chosen club id in Tag. A null Tag keeps the current club.
                 if (formDialogVerein.Tag != null)
                     this._vereinId = (int)formDialogVerein.Tag;
@@ -411,7 +411,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -423,7 +423,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -435,7 +435,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -447,7 +447,7 @@ public class FormSchütze : Form
         }
         catch (Exception ex)
         {
-            int num = (int)MessageBox.Show(ex.Message);
+            MessageBox.Show(ex.Message);
         }
     }
 
@@ -460,7 +460,7 @@ public class FormSchütze : Form
 
     private void InitializeComponent()
     {
-        this.components = (IContainer)new Container();
+        this.components = new Container();
         ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(FormSchütze));
         this.LblSchütze = new Label();
         this.PanListe = new Panel();
@@ -535,8 +535,8 @@ public class FormSchütze : Form
         this.LblSchütze.Size = new Size(117, 21);
         this.LblSchütze.TabIndex = 0;
         this.LblSchütze.Text = "Schütze bearbeiten";
-        this.PanListe.Controls.Add((Control)this.DgvList);
-        this.PanListe.Controls.Add((Control)this.PanFilter);
+        this.PanListe.Controls.Add(this.DgvList);
+        this.PanListe.Controls.Add(this.PanFilter);
         this.PanListe.Dock = DockStyle.Fill;
         this.PanListe.Location = new Point(0, 0);
         this.PanListe.Margin = new Padding(2);
@@ -561,8 +561,8 @@ public class FormSchütze : Form
         this.DgvList.TabIndex = 0;
         this.DgvList.CellClick += new DataGridViewCellEventHandler(this.DgvList_CellClick);
         this.DgvList.SelectionChanged += new EventHandler(this.DgvList_SelectionChanged);
-        this.PanFilter.Controls.Add((Control)this.TxtFilter);
-        this.PanFilter.Controls.Add((Control)this.LblFilter);
+        this.PanFilter.Controls.Add(this.TxtFilter);
+        this.PanFilter.Controls.Add(this.LblFilter);
         this.PanFilter.Dock = DockStyle.Top;
         this.PanFilter.Location = new Point(0, 0);
         this.PanFilter.Margin = new Padding(2);
@@ -600,32 +600,32 @@ public class FormSchütze : Form
         this.splitter1.Size = new Size(6, 347);
         this.splitter1.TabIndex = 1;
         this.splitter1.TabStop = false;
-        this.PanEdit.Controls.Add((Control)this.PanEdit1);
-        this.PanEdit.Controls.Add((Control)this.LblSchütze);
+        this.PanEdit.Controls.Add(this.PanEdit1);
+        this.PanEdit.Controls.Add(this.LblSchütze);
         this.PanEdit.Dock = DockStyle.Right;
         this.PanEdit.Location = new Point(187, 0);
         this.PanEdit.Margin = new Padding(2);
         this.PanEdit.Name = "PanEdit";
         this.PanEdit.Size = new Size(315, 347);
         this.PanEdit.TabIndex = 2;
-        this.PanEdit1.Controls.Add((Control)this.PanData);
-        this.PanEdit1.Controls.Add((Control)this.PanAdr);
+        this.PanEdit1.Controls.Add(this.PanData);
+        this.PanEdit1.Controls.Add(this.PanAdr);
         this.PanEdit1.Dock = DockStyle.Fill;
         this.PanEdit1.Location = new Point(0, 21);
         this.PanEdit1.Margin = new Padding(2);
         this.PanEdit1.Name = "PanEdit1";
         this.PanEdit1.Size = new Size(315, 326);
         this.PanEdit1.TabIndex = 2;
-        this.PanData.Controls.Add((Control)this.PanKom);
-        this.PanData.Controls.Add((Control)this.SplData);
-        this.PanData.Controls.Add((Control)this.PanBank);
+        this.PanData.Controls.Add(this.PanKom);
+        this.PanData.Controls.Add(this.SplData);
+        this.PanData.Controls.Add(this.PanBank);
         this.PanData.Dock = DockStyle.Fill;
         this.PanData.Location = new Point(0, 229);
         this.PanData.Name = "PanData";
         this.PanData.Size = new Size(315, 97);
         this.PanData.TabIndex = 55;
-        this.PanKom.Controls.Add((Control)this.TxtKomentar);
-        this.PanKom.Controls.Add((Control)this.LblKomentar);
+        this.PanKom.Controls.Add(this.TxtKomentar);
+        this.PanKom.Controls.Add(this.LblKomentar);
         this.PanKom.Dock = DockStyle.Fill;
         this.PanKom.Location = new Point(0, 57);
         this.PanKom.Name = "PanKom";
@@ -653,8 +653,8 @@ public class FormSchütze : Form
         this.SplData.Size = new Size(315, 10);
         this.SplData.TabIndex = 57;
         this.SplData.TabStop = false;
-        this.PanBank.Controls.Add((Control)this.LblBankdaten);
-        this.PanBank.Controls.Add((Control)this.TxtBankdaten);
+        this.PanBank.Controls.Add(this.LblBankdaten);
+        this.PanBank.Controls.Add(this.TxtBankdaten);
         this.PanBank.Dock = DockStyle.Top;
         this.PanBank.Location = new Point(0, 0);
         this.PanBank.Name = "PanBank";
@@ -676,32 +676,32 @@ public class FormSchütze : Form
         this.TxtBankdaten.ScrollBars = ScrollBars.Both;
         this.TxtBankdaten.Size = new Size(237, 47);
         this.TxtBankdaten.TabIndex = 55;
-        this.PanAdr.Controls.Add((Control)this.TxtVereinInfo);
-        this.PanAdr.Controls.Add((Control)this.TxtEMail);
-        this.PanAdr.Controls.Add((Control)this.LblLizenz);
-        this.PanAdr.Controls.Add((Control)this.LblEMail);
-        this.PanAdr.Controls.Add((Control)this.TxtLizenz);
-        this.PanAdr.Controls.Add((Control)this.TxtTelefon);
-        this.PanAdr.Controls.Add((Control)this.LblAnrede);
-        this.PanAdr.Controls.Add((Control)this.LblTelefon);
-        this.PanAdr.Controls.Add((Control)this.LblVorname);
-        this.PanAdr.Controls.Add((Control)this.TxtOrt);
-        this.PanAdr.Controls.Add((Control)this.TxtVorname);
-        this.PanAdr.Controls.Add((Control)this.LblOrt);
-        this.PanAdr.Controls.Add((Control)this.LblName);
-        this.PanAdr.Controls.Add((Control)this.TxtPLZ);
-        this.PanAdr.Controls.Add((Control)this.TxtName);
-        this.PanAdr.Controls.Add((Control)this.LblPLZ);
-        this.PanAdr.Controls.Add((Control)this.LblJahrgang);
-        this.PanAdr.Controls.Add((Control)this.TxtStrassenNr);
-        this.PanAdr.Controls.Add((Control)this.CboAnrede);
-        this.PanAdr.Controls.Add((Control)this.LblStrassenNr);
-        this.PanAdr.Controls.Add((Control)this.CboJahrgang);
-        this.PanAdr.Controls.Add((Control)this.TxtStrasse);
-        this.PanAdr.Controls.Add((Control)this.BtnVereinAdd);
-        this.PanAdr.Controls.Add((Control)this.LblStrasse);
-        this.PanAdr.Controls.Add((Control)this.BtnVereinRemove);
-        this.PanAdr.Controls.Add((Control)this.LblVerein);
+        this.PanAdr.Controls.Add(this.TxtVereinInfo);
+        this.PanAdr.Controls.Add(this.TxtEMail);
+        this.PanAdr.Controls.Add(this.LblLizenz);
+        this.PanAdr.Controls.Add(this.LblEMail);
+        this.PanAdr.Controls.Add(this.TxtLizenz);
+        this.PanAdr.Controls.Add(this.TxtTelefon);
+        this.PanAdr.Controls.Add(this.LblAnrede);
+        this.PanAdr.Controls.Add(this.LblTelefon);
+        this.PanAdr.Controls.Add(this.LblVorname);
+        this.PanAdr.Controls.Add(this.TxtOrt);
+        this.PanAdr.Controls.Add(this.TxtVorname);
+        this.PanAdr.Controls.Add(this.LblOrt);
+        this.PanAdr.Controls.Add(this.LblName);
+        this.PanAdr.Controls.Add(this.TxtPLZ);
+        this.PanAdr.Controls.Add(this.TxtName);
+        this.PanAdr.Controls.Add(this.LblPLZ);
+        this.PanAdr.Controls.Add(this.LblJahrgang);
+        this.PanAdr.Controls.Add(this.TxtStrassenNr);
+        this.PanAdr.Controls.Add(this.CboAnrede);
+        this.PanAdr.Controls.Add(this.LblStrassenNr);
+        this.PanAdr.Controls.Add(this.CboJahrgang);
+        this.PanAdr.Controls.Add(this.TxtStrasse);
+        this.PanAdr.Controls.Add(this.BtnVereinAdd);
+        this.PanAdr.Controls.Add(this.LblStrasse);
+        this.PanAdr.Controls.Add(this.BtnVereinRemove);
+        this.PanAdr.Controls.Add(this.LblVerein);
         this.PanAdr.Dock = DockStyle.Top;
         this.PanAdr.Location = new Point(0, 0);
         this.PanAdr.Name = "PanAdr";
@@ -830,8 +830,8 @@ public class FormSchütze : Form
         this.CboAnrede.FormattingEnabled = true;
         this.CboAnrede.Items.AddRange(new object[2]
         {
-      (object) "Herr",
-      (object) "Frau"
+      "Herr",
+      "Frau"
         });
         this.CboAnrede.Location = new Point(73, 5);
         this.CboAnrede.Margin = new Padding(2);
@@ -923,12 +923,12 @@ public class FormSchütze : Form
         this.TlpCommand.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 82f));
         this.TlpCommand.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 14f));
         this.TlpCommand.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 14f));
-        this.TlpCommand.Controls.Add((Control)this.BtnSchliesen, 6, 0);
-        this.TlpCommand.Controls.Add((Control)this.BtnSpeichern, 5, 0);
-        this.TlpCommand.Controls.Add((Control)this.BtnNeu, 4, 0);
-        this.TlpCommand.Controls.Add((Control)this.BtnAktualisieren, 0, 0);
-        this.TlpCommand.Controls.Add((Control)this.BtnLöschen, 1, 0);
-        this.TlpCommand.Controls.Add((Control)this.BtnDrucken, 2, 0);
+        this.TlpCommand.Controls.Add(this.BtnSchliesen, 6, 0);
+        this.TlpCommand.Controls.Add(this.BtnSpeichern, 5, 0);
+        this.TlpCommand.Controls.Add(this.BtnNeu, 4, 0);
+        this.TlpCommand.Controls.Add(this.BtnAktualisieren, 0, 0);
+        this.TlpCommand.Controls.Add(this.BtnLöschen, 1, 0);
+        this.TlpCommand.Controls.Add(this.BtnDrucken, 2, 0);
         this.TlpCommand.Dock = DockStyle.Bottom;
         this.TlpCommand.Location = new Point(0, 347);
         this.TlpCommand.Margin = new Padding(2);
@@ -958,10 +958,10 @@ public class FormSchütze : Form
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.ClientSize = new Size(502, 391);
-        this.Controls.Add((Control)this.PanListe);
-        this.Controls.Add((Control)this.splitter1);
-        this.Controls.Add((Control)this.PanEdit);
-        this.Controls.Add((Control)this.TlpCommand);
+        this.Controls.Add(this.PanListe);
+        this.Controls.Add(this.splitter1);
+        this.Controls.Add(this.PanEdit);
+        this.Controls.Add(this.TlpCommand);
         this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
         this.Margin = new Padding(2);
         this.MinimumSize = new Size(518, 430);

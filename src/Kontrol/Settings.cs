@@ -123,7 +123,7 @@ namespace Wellavik.Kontrol {
                 if (control.GetType() == typeof(Splitter)) {
                     sValue = iniFile.GetValue(form.Name, control.Name, false);
                     if (sValue != null) {
-                        ((Splitter)(object)control).SplitPosition = int.Parse(sValue);
+                        ((Splitter)control).SplitPosition = int.Parse(sValue);
                     }
                 }
             }
@@ -137,7 +137,7 @@ namespace Wellavik.Kontrol {
                     SaveSplitter(form, cntrl);
                 }
                 if (control.GetType() == typeof(Splitter)) {
-                    iniFile.SetValue(form.Name, control.Name, ((Splitter)(object)control).SplitPosition.ToString(), false);
+                    iniFile.SetValue(form.Name, control.Name, ((Splitter)control).SplitPosition.ToString(), false);
                 }
             }
             catch {
