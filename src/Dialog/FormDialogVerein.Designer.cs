@@ -159,8 +159,8 @@ namespace Wellavik.Dialog
             this.MinimumSize = new System.Drawing.Size(408, 336);
             this.Name = "FormDialogVerein";
             this.Text = "Verein zuweisen";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGruppeVerein_FormClosing);
-            this.Load += new System.EventHandler(this.FormGruppeVerein_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormDialogVerein_FormClosing);
+            this.Load += new System.EventHandler(this.FormDialogVerein_Load);
             this.TlpCommand.ResumeLayout(false);
             this.PanFilter.ResumeLayout(false);
             this.PanFilter.PerformLayout();

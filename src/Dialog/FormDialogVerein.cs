@@ -33,7 +33,7 @@ namespace Wellavik.Dialog
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FormGruppeVerein_Load(object sender, EventArgs e)
+        private void FormDialogVerein_Load(object sender, EventArgs e)
         {
             try
             {
@@ -184,7 +184,7 @@ namespace Wellavik.Dialog
             Close();
         }
 
-        private void FormGruppeVerein_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormDialogVerein_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {

@@ -16,7 +16,7 @@ namespace Wellavik.Dialog
         private const string tableName = "GruppeSchütze";
         private const string columnKeyName = "GruppeSchützeId";
 
-        private Stich strich;
+        private Stich _stich;
 
 
         public FormGruppeSchütze(int gruppeId, int stichId, int anlassId, int vereinId)
@@ -28,7 +28,7 @@ namespace Wellavik.Dialog
             _vereinId = vereinId;
             // The stage is read once here; its group size is used for the label and the capacity
             // check for the whole life of the dialog.
-            strich = Wellavik.Data.Repository.StichRepository.GetByKey(_stichId);
+            _stich = Wellavik.Data.Repository.StichRepository.GetByKey(_stichId);
         }
 
         private bool AmLoad;
@@ -38,7 +38,7 @@ namespace Wellavik.Dialog
             try
             {
                 // Shows members against capacity, e.g. 3 rows in a group of 4 gives "3 / 4".
-                this.LblGruppenGrösse.Text = this.DgvSchützeInGruppe.RowCount.ToString() + " / " + this.strich.GruppenGrösse.ToString();
+                this.LblGruppenGrösse.Text = this.DgvSchützeInGruppe.RowCount.ToString() + " / " + this._stich.GruppenGrösse.ToString();
             }
             catch 
             {
@@ -222,7 +222,7 @@ namespace Wellavik.Dialog
                 // Adding stops silently once the group is full: with GruppenGrösse 4 and 4 rows
                 // shown, nothing is saved. RowCount counts only real rows because
                 // AllowUserToAddRows is false.
-                if (this.DgvSchützeInGruppe.RowCount >= strich.GruppenGrösse)
+                if (this.DgvSchützeInGruppe.RowCount >= _stich.GruppenGrösse)
                 {
                     return;
                 }

@@ -55,8 +55,8 @@ namespace Wellavik.Drucken
 				_pageHeight = MyPrintStandblatt.DefaultPageSettings.PaperSize.Height;
 				// Layout positions are given in the units returned by ConvertX and ConvertY. These
 				// factors scale them to the paper size, which is in hundredths of an inch.
-				_pageWidthFaktor = (double)_pageWidth / (double)Drucken.ConvertX(_paperFormat);
-				_pageHeightFaktor = (double)_pageHeight / (double)Drucken.ConvertY(_paperFormat);
+				_pageWidthFaktor = _pageWidth / Drucken.ConvertX(_paperFormat);
+				_pageHeightFaktor = _pageHeight / Drucken.ConvertY(_paperFormat);
 				MyPrintStandblatt.PrintPage += new PrintPageEventHandler(MyPrintStandblatt_PrintPage);
 				// The document name is built from first name, last name, Jahrgang and copy number,
 				// with the parts joined by underscores.
@@ -227,14 +227,14 @@ namespace Wellavik.Drucken
 						// parts or indexing throws.
 						if (resultat != null && serieErg != null) { serieRing = serieErg[serie.SortNr].Split(cTrennerSerien); }
 						bool wertung = true;
-						string[] ret = null;
+						string[] serieKopf = null;
 						// Element 0 of a series holds ':'-separated flags; a third flag of "1"
 						// turns wertung off, and only then are this series' rings added to
 						// ringtotal.
-						if (resultat != null && serieRing != null) { ret = serieRing[0].Split(cTrennerRinge); }
-						if (resultat != null && ret != null)
+						if (resultat != null && serieRing != null) { serieKopf = serieRing[0].Split(cTrennerRinge); }
+						if (resultat != null && serieKopf != null)
 						{
-							if (ret[2] == "1")
+							if (serieKopf[2] == "1")
 							{
 								wertung = false;
 							}

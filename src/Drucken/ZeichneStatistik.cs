@@ -21,15 +21,16 @@ namespace Wellavik.Drucken
         private readonly double _pageWidthFaktor;
         private readonly double _pageHeightFaktor;
         private readonly Drucken.PapierFormate _paperFormat;
-        private readonly PrintDocument MyPrintStandblatt = new PrintDocument();
+        private readonly PrintDocument MyPrintStatistik = new PrintDocument();
         /// <summary>
-        /// Vertical steps added to currentY: _l6 per table row, _l10 after a heading or the
-        /// entrant-count row, _l4 as a gap after a block, _l3 below the footer line.
+        /// Vertical steps added to currentY: _zeilenAbstand per table row, _titelAbstand after a
+        /// heading or the entrant-count row, _blockAbstand after a block, _fussAbstand below the
+        /// footer line.
         /// </summary>
-        private readonly int _l3 = 3;
-        private readonly int _l4 = 3;
-        private readonly int _l6 = 5;
-        private readonly int _l10 = 6;
+        private readonly int _fussAbstand = 3;
+        private readonly int _blockAbstand = 3;
+        private readonly int _zeilenAbstand = 5;
+        private readonly int _titelAbstand = 6;
         /// <summary>
         /// Layout units of the rows printed on the pages before; each page draws its rows that far
         /// higher up.
@@ -50,26 +51,26 @@ namespace Wellavik.Drucken
                 }
                 // Picks the printer paper whose name equals the format's enum name, ignoring case;
                 // with no match the printer's default paper size stays in use.
-                for (int i = 0; i <= MyPrintStandblatt.PrinterSettings.PaperSizes.Count - 1; i++)
+                for (int i = 0; i <= MyPrintStatistik.PrinterSettings.PaperSizes.Count - 1; i++)
                 {
-                    if (MyPrintStandblatt.PrinterSettings.PaperSizes[i].PaperName.ToLowerInvariant() == paperFormat.ToString().ToLowerInvariant())
+                    if (MyPrintStatistik.PrinterSettings.PaperSizes[i].PaperName.ToLowerInvariant() == paperFormat.ToString().ToLowerInvariant())
                     {
-                        MyPrintStandblatt.DefaultPageSettings.PaperSize = MyPrintStandblatt.PrinterSettings.PaperSizes[i];
+                        MyPrintStatistik.DefaultPageSettings.PaperSize = MyPrintStatistik.PrinterSettings.PaperSizes[i];
                         break;
                     }
                 }
                 _paperFormat = paperFormat;
-                this._pageWidth  = this.MyPrintStandblatt.DefaultPageSettings.PaperSize.Width;
-                this._pageHeight = this.MyPrintStandblatt.DefaultPageSettings.PaperSize.Height;
+                this._pageWidth  = this.MyPrintStatistik.DefaultPageSettings.PaperSize.Width;
+                this._pageHeight = this.MyPrintStatistik.DefaultPageSettings.PaperSize.Height;
                 // Scale factors from the layout units returned by ConvertX/ConvertY to the printer
                 // paper size, so every position below is given in layout units.
                 this._pageWidthFaktor = _pageWidth / Drucken.ConvertX(_paperFormat);
                 this._pageHeightFaktor = _pageHeight / Drucken.ConvertY(_paperFormat);
                 // The handler must be attached before Print(), which raises PrintPage to draw the
                 // page.
-                MyPrintStandblatt.PrintPage += MyPrintStandblatt_PrintPage;
+                MyPrintStatistik.PrintPage += MyPrintStatistik_PrintPage;
                 CreateDocumentName(_anlass.AnlassBezeichnung);
-                MyPrintStandblatt.Print();
+                MyPrintStatistik.Print();
             }
             catch
             {
@@ -79,10 +80,10 @@ namespace Wellavik.Drucken
 
         private void CreateDocumentName(string anlassName)
         {
-            MyPrintStandblatt.DocumentName = $"{"Statistik"}_{anlassName}_{DateTime.Now.ToLongDateString()}";
+            MyPrintStatistik.DocumentName = $"{"Statistik"}_{anlassName}_{DateTime.Now.ToLongDateString()}";
         }
 
-        private void MyPrintStandblatt_PrintPage(object sender, PrintPageEventArgs e)
+        private void MyPrintStatistik_PrintPage(object sender, PrintPageEventArgs e)
         {
             // The rows are drawn from the top of the first page on; Zeile shows on this page
             // only those that belong to it.
@@ -96,11 +97,11 @@ namespace Wellavik.Drucken
             currentY = currentY + 10;
             // Standardblatt
             Drucken.ZeichneText(e, "Statistische Angaben", 8, Color.Black, FontStyle.Bold, Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY, this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-            currentY = currentY + this._l6;
+            currentY = currentY + this._zeilenAbstand;
 
             // Linie
             Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
-            currentY = currentY + this._l6;
+            currentY = currentY + this._zeilenAbstand;
             
             // Anzahl Anlass Teilnehmer
             Drucken.ZeichneText(e, "Anzahl Anlass (Teilnehmer | Gruppen): ", 8, Color.Black, FontStyle.Regular,
@@ -110,7 +111,7 @@ namespace Wellavik.Drucken
             Drucken.ZeichneText(e, StatistikRepository.AnzahlAnlassTeilnehmer(_anlass.AnlassId).ToString() + " | " + StatistikRepository.AnzahlAnlassGruppen(_anlass.AnlassId).ToString(), 8, Color.Black, FontStyle.Regular,
                 Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY, this._pageWidth,
                 this._pageWidthFaktor, this._pageHeightFaktor);
-            currentY = currentY + this._l10;
+            currentY = currentY + this._titelAbstand;
 
             // Stich
 
@@ -122,14 +123,14 @@ namespace Wellavik.Drucken
                 // Linie
                 this.Zeile(e, currentY);
                 Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
-                currentY = currentY + this._l6;
+                currentY = currentY + this._zeilenAbstand;
 
                 // Stich
                 this.Zeile(e, currentY);
                 Drucken.ZeichneText(e, stich.StichName, 10, Color.Black, FontStyle.Bold,
                     Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 31, currentY,
                     this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                currentY = currentY + this._l10;
+                currentY = currentY + this._titelAbstand;
 
                 // Anzahl Teilnehmer
 
@@ -146,7 +147,7 @@ namespace Wellavik.Drucken
                 Drucken.ZeichneText(e, anzahlTeilnehmerAlleStiche.ToString() + " | " + anzahlTeilnehmerNurSemStich.ToString() + " | " + anzahlFahnenAlleStiche.ToString() + " | " + anzahlFahnenNurEinStich.ToString(), 8, Color.Black, FontStyle.Regular,
                     Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                     this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                currentY = currentY + this._l6;
+                currentY = currentY + this._zeilenAbstand;
 
 
                 // Kategorie
@@ -162,9 +163,9 @@ namespace Wellavik.Drucken
                     Drucken.ZeichneText(e, StatistikRepository.AnzahlAnlassStichKategorie(_anlass.AnlassId, stich.StichId, kategorie.KategorieId).ToString(), 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                    currentY = currentY + this._l6;
+                    currentY = currentY + this._zeilenAbstand;
                 }
-                currentY = currentY + this._l4;
+                currentY = currentY + this._blockAbstand;
 
 
                 // Waffentyp
@@ -184,9 +185,9 @@ namespace Wellavik.Drucken
                     Drucken.ZeichneText(e, anzahlTeilnehmer.ToString() + " | " + (anzahlTeilnehmer * anzahlSchussProTeilnehmer).ToString(), 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                    currentY = currentY + this._l6;
+                    currentY = currentY + this._zeilenAbstand;
                 }
-                currentY = currentY + this._l4;
+                currentY = currentY + this._blockAbstand;
 
 
                 // Auszeichnung
@@ -203,7 +204,7 @@ namespace Wellavik.Drucken
                     Drucken.ZeichneText(e, anzahlMalAuszeichnung.ToString(), 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                    currentY = currentY + this._l6;
+                    currentY = currentY + this._zeilenAbstand;
 
                     // Name
                     this.Zeile(e, currentY);
@@ -214,7 +215,7 @@ namespace Wellavik.Drucken
                     Drucken.ZeichneText(e, $"{(anzahlTeilnehmerAlleStiche == 0 ? 0 : anzahlMalAuszeichnung/(anzahlTeilnehmerAlleStiche/100D)):N2}%", 8, Color.Black, FontStyle.Regular,
                         Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                         this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                    currentY = currentY + this._l6;
+                    currentY = currentY + this._zeilenAbstand;
 
 
                     IEnumerable<WaffenTyp> waffenTypenWettkaempfer = WaffenTypRepository.GetByStichId(stich.StichId);
@@ -230,7 +231,7 @@ namespace Wellavik.Drucken
                         Drucken.ZeichneText(e, StatistikRepository.AnzahlAuszeichnungen(_anlass.AnlassId, stich.StichId, waffenTypWettkaempfer.WaffenTypId, auszeichnung.AuszeichnungId).ToString(), 8, Color.Black, FontStyle.Regular,
                             Drucken.AusrichtungenX.Rechts, Drucken.AusrichtungenY.Oben, 160, currentY,
                             this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
-                        currentY = currentY + this._l6;
+                        currentY = currentY + this._zeilenAbstand;
                     }
                 }
             }
@@ -239,7 +240,7 @@ namespace Wellavik.Drucken
             e.Graphics.ResetClip();
             currentY = (int)Drucken.ConvertY(_paperFormat) - 20;
             Drucken.ZeichneLinie(e, 0.5F, Color.Black, 7, (int)Drucken.ConvertX(_paperFormat) - 7, currentY, currentY, this._pageWidthFaktor, this._pageHeightFaktor);
-            currentY = currentY + this._l3;
+            currentY = currentY + this._fussAbstand;
             // Print date and time, in the current culture's short formats.
             Drucken.ZeichneText(e, DateTime.Now.ToShortDateString() + " / " + DateTime.Now.ToShortTimeString(), 6, Color.Black, FontStyle.Regular, Drucken.AusrichtungenX.Links, Drucken.AusrichtungenY.Oben, 10, currentY, this._pageWidth, this._pageWidthFaktor, this._pageHeightFaktor);
         }
@@ -251,7 +252,7 @@ namespace Wellavik.Drucken
         /// </summary>
         private void Zeile(PrintPageEventArgs e, int currentY)
         {
-            if (!e.HasMorePages && currentY > (int)Drucken.ConvertY(_paperFormat) - 20 - this._l6)
+            if (!e.HasMorePages && currentY > (int)Drucken.ConvertY(_paperFormat) - 20 - this._zeilenAbstand)
             {
                 this._seitenStart += currentY - 11;
                 e.HasMorePages = true;
